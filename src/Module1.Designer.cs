@@ -11,11 +11,11 @@ namespace ConsoleApp1
         public static List<XmlElement> GetElementsByClass(XmlElement doc, string className)
         {
             List<XmlElement> found = new List<XmlElement>();
-            foreach (XmlElement tag in doc)
+            foreach (XmlElement tag in doc.SelectNodes("*"))
             {
                 if (tag.GetAttribute("class") == className) found.Add(tag);
                 if (tag.HasChildNodes)
-                    if (tag.ChildNodes[0].NodeType != XmlNodeType.Text)
+                    if (tag.SelectSingleNode("*") != null)
                     {
                         List<XmlElement> subList = GetElementsByClass(tag, className);
                         foreach (XmlElement element in subList) found.Add(element);

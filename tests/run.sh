@@ -9,11 +9,11 @@ check() { if [ "$2" -eq 0 ]; then passed=$((passed + 1)); else failed=$((failed 
 dotnet build src -o "$site" -v q -nologo >/dev/null; check "builds" $?
 mkdir "$site/one" "$site/two"
 cat > "$site/index.html" <<'HTML'
-<html><head><title>Site</title></head><body>
+<html><head><title>Site</title></head><body><!-- links --> Welcome
 <div class="inner"><a class="button" href="../index.html">Home</a><a class="button" href="old/index.html">old</a><a class="button" href="gone/index.html">gone</a></div>
 </body></html>
 HTML
-out=$(cd "$site" && printf x | script -qec ./ConsoleApp1 /dev/null | tr -d '\r'); check "exits 0" $?
+out=$(cd "$site" && printf x | script -qec ./ConsoleApp1 /dev/null | tr -d '\r'); check "exits 0 on a page with a comment and text" $?
 grep -qx one <<<"$out" && grep -qx two <<<"$out"; check "prints both folders" $?
 [[ $out == *"Press any key to exit..."* ]]; check "asks for a key" $?
 buttons=$(grep -o '<a [^>]*class="button"[^>]*>[^<]*</a>' "$site/index.html")
