@@ -35,7 +35,7 @@ namespace ConsoleApp1
             foreach (string folder in Directory.GetDirectories(exeDirPath))
                 folders.Add(Path.GetFileName(folder));
 
-            Console.WriteLine(string.Format("{0}Folders in this directory:", ("\r\n")));
+            Console.WriteLine("\r\nFolders in this directory:");
 
             foreach (string folder in folders)
                 Console.Write("\r\n" + folder);
