@@ -48,7 +48,7 @@ namespace ConsoleApp1
             var buttons = GetElementsByClass(myIndexFile.DocumentElement, "button");
             var inner = GetElementsByClass(myIndexFile.DocumentElement, "inner");
 
-            for (int i = buttons.Count; i >= 2; i += -1) inner[0].RemoveChild(buttons[i - 1]);
+            for (int i = buttons.Count; i >= 2; i--) inner[0].RemoveChild(buttons[i - 1]);
 
             foreach (string folder in folders)
             {
